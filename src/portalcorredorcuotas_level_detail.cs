@@ -434,4 +434,31 @@ public class portalcorredorcuotas_level_detail : GXProcedure
 	private SdtPortalCorredorCuotas_Level_DetailSdt AV50GXM14PortalCorredorCuotas_Level_DetailSdt ;
 }
 
+public class portalcorredorcuotas_level_detail__default : IDataStoreHelper
+{
+	/// <summary>
+	/// P00002: the payment plans of one contracting party's RUT and one broker, with the columns in
+	/// the order of the buffers that initialize hands to the DataStoreProvider.
+	/// </summary>
+	private static readonly String[] cursorSql = new String[] {
+		"SELECT ContratanteRut, CorredorId, PCPlanPagoID FROM PCPlanPago WHERE ContratanteRut = ? AND CorredorId = ? ORDER BY PCPlanPagoID"
+	};
+
+	public String getCursorSql( int cursor )
+	{
+		return cursorSql[cursor];
+	}
+
+	public void getResults( int cursor ,
+	                        System.Data.IDataRecord rslt ,
+	                        Object[] buf )
+	{
+		((String[]) buf[0])[0] = rslt.IsDBNull(0) ? "" : rslt.GetString(0);
+		((bool[]) buf[1])[0] = rslt.IsDBNull(0);
+		((long[]) buf[2])[0] = rslt.IsDBNull(1) ? 0 : rslt.GetInt64(1);
+		((bool[]) buf[3])[0] = rslt.IsDBNull(1);
+		((long[]) buf[4])[0] = rslt.GetInt64(2);
+	}
+}
+
 }

@@ -1,0 +1,5 @@
+CREATE TABLE PCPlanPago (
+	PCPlanPagoID INTEGER PRIMARY KEY,
+	CorredorId INTEGER,
+	ContratanteRut TEXT
+);
