@@ -49,6 +49,8 @@ namespace PortalCorredores.Tests
 		{
 			new sdpwebserversessionset_services( ).execute( "&Text", "[\"Pagadas\"]" );
 			Assert.Equal( "[\"Pagadas\"]", Session.Get( "&Text" ) );
+			new sdpwebserversessionset_services( ).execute( "UserId", "admin" );
+			Assert.Equal( "", Session.Get( "UserId" ) );
 		}
 
 		[Fact]
@@ -58,6 +60,8 @@ namespace PortalCorredores.Tests
 			Assert.Equal( "12.50", Session.Get( "&Number" ) );
 			new sdpwebserversessionnumset_services( ).execute( "&Number", "abc" );
 			Assert.Equal( "0.00", Session.Get( "&Number" ) );
+			new sdpwebserversessionnumset_services( ).execute( "Number", "1" );
+			Assert.Equal( "", Session.Get( "Number" ) );
 		}
 
 		[Fact]

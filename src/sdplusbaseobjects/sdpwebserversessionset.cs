@@ -114,6 +114,12 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				{
 					return  ;
 				}
+				// A client sets only the "&..." variables that screens share with it; the server's own
+				// session keys stay out of its reach.
+				if ( ! ParameterKey.StartsWith( "&", StringComparison.Ordinal ) )
+				{
+					throw new ArgumentException( "A client may not set the session key " + ParameterKey );
+				}
 				sdpwebserversessionset worker = new sdpwebserversessionset(context);
 				worker.IsMain = RunAsMain;
 				worker.execute( ParameterKey,  ParameterValue );
