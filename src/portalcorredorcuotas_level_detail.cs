@@ -100,8 +100,9 @@ public class portalcorredorcuotas_level_detail : GXProcedure
 
 		private void executePrivate( )
 		{
-		// Session keys are scoped per screen instance by gxid. Str pads the number to width 8, so
-		// every key read or written here must be built from this same Gxids prefix.
+		// The screen's own session keys are scoped per screen instance by gxid. Str pads the number
+		// to width 8, so each of them must be built from this same Gxids prefix. The "&..." keys
+		// below are not: every gxid shares them.
 		Gxids = "gxid_"+StringUtil.Str( (decimal)(AV32gxid), 8, 0);
 		// The bare Gxids key is set to "true" only once the defaults below are stored, so a
 		// non-empty value means the filters and gauges were saved earlier for this gxid.
